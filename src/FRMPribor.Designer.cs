@@ -62,7 +62,7 @@ namespace Fp34
             // 
             // tblDevise
             // 
-            this.tblDevise.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
+            this.tblDevise.AllowUserToAddRows = false;
             this.tblDevise.AutoSizeRowsMode = System.Windows.Forms.DataGridViewAutoSizeRowsMode.AllCells;
             this.tblDevise.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.tblDevise.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
@@ -71,6 +71,7 @@ namespace Fp34
             this.Id,
             this.SerialNumber,
             this.Description});
+            this.tblDevise.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
             this.tblDevise.Location = new System.Drawing.Point(12, 53);
             this.tblDevise.Name = "tblDevise";
             this.tblDevise.ReadOnly = true;

@@ -146,6 +146,7 @@ namespace Fp34
 
                     if (ftStatus == FTDI.FT_STATUS.FT_OK)
                     {
+                        tblDevise.RowCount = (int)ftdiDeviceCount;
  
                         for (UInt32 i = 0; i < ftdiDeviceCount; i++)
                         {
@@ -904,10 +905,10 @@ namespace Fp34
                     {
 
                        
-                        // The last entry of data is not written. When reading stopped on a day
-                        // change, that entry is the record that set stopread: it was added to data
-                        // before Parsing rejected it.
-                        for (int i = 0; i <= data.Count - 2; i++)
+                        // When reading stopped on a day change, the last entry of data is the
+                        // record that set stopread: it was added to data before Parsing rejected
+                        // it, and it is not written.
+                        for (int i = 0; i <= data.Count - (stopread ? 2 : 1); i++)
                             fs.Write(data[i], 0, data[i].Length);
                         fs.Close();
                     }

@@ -5,6 +5,8 @@ using System.Diagnostics;
 using System.Net;
 using System.Linq;
 using System.Windows.Forms;
+using System.Globalization;
+using ClosedXML.Excel;
 
 using GMap.NET;
 using GMap.NET.WindowsForms;
@@ -42,11 +44,11 @@ namespace Fp34
         private double oldlon = 0, oldlat = 0;
         private bool Exceltru = false;
         // Общий путь к маркерам
-        private string GreenM = @"\Marker\GreenMarker.png";        
-        private string BlueM = @"\Marker\BlueMarker.png";            
-        private string RedM = @"\Marker\RedMarker.png";        
-        private string GreyM = @"\Marker\GreyMarker.png";       
-        private string YellowM = @"\Marker\YellowMarker.png";
+        private string GreenM = @"/Marker/GreenMarker.png";        
+        private string BlueM = @"/Marker/BlueMarker.png";            
+        private string RedM = @"/Marker/RedMarker.png";        
+        private string GreyM = @"/Marker/GreyMarker.png";       
+        private string YellowM = @"/Marker/YellowMarker.png";
         private string MarkerB = ""; // Конечный путь
         private System.Windows.Forms.Button btnHelp;
         private System.Windows.Forms.DataGridViewTextBoxColumn ID;
@@ -184,7 +186,7 @@ namespace Fp34
                 // ДЛЯ ПРОГРЕСС БАРА
                 loadDate.Maximum = frPribor.latitude.Count - 1;
                 //ЗАПОЛНЕНИЕ 
-                tblSensor.RowCount = frPribor.latitude.Count;
+                tblSensor.RowCount = frPribor.latitude.Count + 1;
                 for (int i = 0; i <= frPribor.latitude.Count - 1; i++)
                 {
                     // Column layout: 0 number, 1 date and time, 2 longitude, 3 latitude, 4-13
@@ -845,6 +847,41 @@ namespace Fp34
             }
         }
 
+        private void button1_Click(object sender, System.EventArgs e)
+        {
+            // Выгрузка построенной таблицы в Excel: видимые столбцы, строка заголовков и по строке
+            // на каждое показание.
+            if (!Exceltru)
+            {
+                MessageBox.Show("Сначала постройте таблицу.", "Excel", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
+            SaveFileDialog saveFileDialog1 = new SaveFileDialog();
+            saveFileDialog1.Filter = "Книга Excel|*.xlsx";
+            if (saveFileDialog1.ShowDialog() != DialogResult.OK) return;
+
+            DataGridViewColumn[] columns = tblSensor.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).ToArray();
+            using (XLWorkbook workbook = new XLWorkbook())
+            {
+                IXLWorksheet sheet = workbook.Worksheets.Add("ФП-34");
+                for (int c = 0; c < columns.Length; c++)
+                    sheet.Cell(1, c + 1).SetValue(columns[c].HeaderText);
+                for (int i = 0; i < tblSensor.Rows.Count && !tblSensor.Rows[i].IsNewRow; i++)
+                {
+                    for (int c = 0; c < columns.Length; c++)
+                    {
+                        string text = Convert.ToString(tblSensor.Rows[i].Cells[columns[c].Index].Value, CultureInfo.InvariantCulture);
+                        double number;
+                        if (double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out number))
+                            sheet.Cell(i + 2, c + 1).SetValue(number);
+                        else
+                            sheet.Cell(i + 2, c + 1).SetValue(text);
+                    }
+                }
+                workbook.SaveAs(saveFileDialog1.FileName);
+            }
+        }
+
         private void tblSensor_CellClick(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
         {
             try
@@ -859,7 +896,7 @@ namespace Fp34
 
                 // This local shadows the MarkerB field, so the highlight icon never changes the
                 // build's marker choice.
-                string MarkerB = Environment.CurrentDirectory + @"\Marker\IndikMarker.png";
+                string MarkerB = Environment.CurrentDirectory + @"/Marker/IndikMarker.png";
                 byte ByteSensor = 0;
                 string TypeSensor = "";
 
