@@ -72,7 +72,7 @@ namespace Fp34
             float height = RowHeight(g, font, columns, scale, headers);
             DrawRow(g, font, columns, scale, left, top, height, headers, columns.Select(c => Color.LightGray).ToArray());
             float y = top + height;
-            while (CurrentRow < TheDataGridView.Rows.Count && !TheDataGridView.Rows[CurrentRow].IsNewRow)
+            while (RowsLeft)
             {
                 DataGridViewRow row = TheDataGridView.Rows[CurrentRow];
                 string[] texts = columns.Select(c => Convert.ToString(row.Cells[c.Index].FormattedValue)).ToArray();
@@ -86,7 +86,7 @@ namespace Fp34
             if (IsWithPaging)
                 DrawText(g, "Страница " + PageNumber, font, Brushes.Black, new RectangleF(left, bottom + 5, pageWidth, font.GetHeight(g)));
 
-            bool more = CurrentRow < TheDataGridView.Rows.Count && !TheDataGridView.Rows[CurrentRow].IsNewRow;
+            bool more = RowsLeft;
             PageNumber++;
             if (!more)
             {
@@ -94,6 +94,12 @@ namespace Fp34
                 PageNumber = 1;
             }
             return more;
+        }
+
+        // Whether grid rows, the new-row line aside, remain from CurrentRow on.
+        private bool RowsLeft
+        {
+            get { return CurrentRow < TheDataGridView.Rows.Count && !TheDataGridView.Rows[CurrentRow].IsNewRow; }
         }
 
         // A row is as high as its tallest cell, each cell's text wrapped to its column.
