@@ -240,8 +240,9 @@ namespace Fp34
                 System.Threading.Thread.Sleep(100);
                 //ожидания ответа от прибора
                 numBytesAvailable = 0;
+                countCloseport = 0;
                 // Polls about every 10 ms, giving up after 200 polls, about 2 s. countCloseport is
-                // a field and is not reset on success, so earlier polls count toward this limit.
+                // reset before each request's wait, so earlier polls do not count toward this limit.
                 while (numBytesAvailable < 1)
                 {
                     ftStatus = myFtdiDevice.GetRxBytesAvailable(ref numBytesAvailable);
@@ -291,6 +292,7 @@ namespace Fp34
                 System.Threading.Thread.Sleep(100);
                 //ожидания ответа от прибора
                 numBytesAvailable = 0;
+                countCloseport = 0;
                 while (numBytesAvailable < 1)
                 {
                     ftStatus = myFtdiDevice.GetRxBytesAvailable(ref numBytesAvailable);
@@ -339,6 +341,7 @@ namespace Fp34
                 System.Threading.Thread.Sleep(100);
                 //ожидания ответа от прибора
                 numBytesAvailable = 0;
+                countCloseport = 0;
                 while (numBytesAvailable < 1)
                 {
                     ftStatus = myFtdiDevice.GetRxBytesAvailable(ref numBytesAvailable);
@@ -460,6 +463,7 @@ namespace Fp34
             System.Threading.Thread.Sleep(100);
             //ожидания ответа от прибора
             numBytesAvailable = 0;
+            countCloseport = 0;
             while (numBytesAvailable < 1)
             {
                 ftStatus = myFtdiDevice.GetRxBytesAvailable(ref numBytesAvailable);
@@ -499,6 +503,7 @@ namespace Fp34
             System.Threading.Thread.Sleep(100);
             //ожидания ответа от прибора
             numBytesAvailable = 0;
+            countCloseport = 0;
             while (numBytesAvailable < 1)
             {
                 ftStatus = myFtdiDevice.GetRxBytesAvailable(ref numBytesAvailable);
@@ -759,6 +764,7 @@ namespace Fp34
 
                     //ожидания ответа от прибора
                     numBytesAvailable = 0;
+                    countCloseport = 0;
                     int fin = 0;
                     // A reply counts as complete at 255 bytes per requested page. Example: 26
                     // pages means waiting for 6630 bytes.
@@ -769,14 +775,15 @@ namespace Fp34
                         ftStatus = myFtdiDevice.GetRxBytesAvailable(ref numBytesAvailable);
                         if (numBytesAvailable < speedread * 255) countCloseport++;
                         
-                        if (countCloseport > 100)
+                        if (numBytesAvailable < speedread * 255 && countCloseport % 100 == 0)
                         {
-                            // Exactly 8 bytes pending after a retry counts toward giving up. After
-                            // more than 20 such retries, the wait is ended by faking the full
-                            // count.
+                            // Exactly 8 bytes pending at a retry counts toward giving up and starts
+                            // the polls over. After more than 20 such retries, the wait is ended by
+                            // faking the full count.
                             if (numBytesAvailable == 8)
                             {
                                 fin++;
+                                countCloseport = 0;
                                 if (fin > 20)
                                 {
                                     numBytesAvailable = Convert.ToUInt32(speedread * 255);
@@ -796,16 +803,14 @@ namespace Fp34
                             send[7] = (byte)(send[1] ^ send[2] ^ send[3] ^ send[4] ^ send[5] ^ send[6] ^ send[7] ^ send[0]);
 
                             ftStatus = myFtdiDevice.Write(send, 8, ref NumBytesWriten);
-                            // Each retry is sent only after more than 100 polls of at least 50 ms,
-                            // so about 5 s pass between retries, plus speedread * tterm ms.
+                            // A retry is sent every 100 polls of at least 50 ms, so about 5 s pass
+                            // between retries, plus speedread * tterm ms.
                             System.Threading.Thread.Sleep(speedread * tterm);
-
-                            // The counter is reset on every retry, so the wait goes on through
-                            // retries until the fin limit ends it.
-                            countCloseport = 0;
 
                         }
 
+                        // Without any reply the third retry goes unanswered too, and the wait
+                        // gives up after 300 polls.
                         if (countCloseport > 300)
                         {
                             countCloseport = 0;

@@ -3,6 +3,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using FTD2XX_NET;
 using Xunit;
 
 namespace Fp34.Tests
@@ -102,6 +103,30 @@ namespace Fp34.Tests
 
                 Ui.Open(pribor, Path.GetFullPath(saved));
                 Assert.Equal(read, pribor.DatesTimes);
+            }
+        }
+
+        [Fact]
+        public void ReadingFromALoggerThatFallsSilentEndsInLostLink()
+        {
+            using (var pribor = Find(Journal("FP340001")))
+            {
+                Ui.Get<RadioButton>(pribor, "radioButton5").Checked = true;
+                Ui.Get<NumericUpDown>(pribor, "numSpeedRead").Value = 4;
+                Ui.Run(() => Ui.Call(pribor, "tblDevise_CellContentClick", pribor, new DataGridViewCellEventArgs(3, 0)));
+                var logger = Ui.Get<FTDI>(pribor, "myFtdiDevice");
+                // Unplugged while the first block is parsed (the read pumps messages there). Should
+                // the wait outlast a minute, the logger comes back and the read runs on.
+                using (var unplug = new Timer { Interval = 1 })
+                using (new System.Threading.Timer(_ => logger.OpenBySerialNumber("FP340001"), null, 60000, System.Threading.Timeout.Infinite))
+                {
+                    unplug.Tick += (s, e) => { unplug.Stop(); logger.Close(); };
+                    unplug.Start();
+                    var boxes = Ui.Run(() => Ui.Click(pribor, "btnReadJoutnal_Click"));
+
+                    Assert.Equal(new[] { "ответ на чтение: Связь потеряна, ответ на чтение!" }, boxes);
+                    Assert.Equal(Times.Reverse().Take(4), pribor.DatesTimes);
+                }
             }
         }
     }
