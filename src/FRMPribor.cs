@@ -858,9 +858,9 @@ namespace Fp34
                         pos_end = buff.LastIndexOf("\r\n");
 
                         len = pos_end - pos_start + 2;
-                        // A marker found at offset 0 of the block, or a CRLF before the marker,
-                        // ends the scan of this block.
-                        if ((len > 0) && (pos_start > 0))
+                        // No marker in the rest of the block, or a CRLF before the marker, ends
+                        // the scan of this block.
+                        if ((len > 0) && (pos_start >= 0))
                         {
                             // Lets the form repaint the record counter while a large block is
                             // being parsed.
@@ -896,8 +896,7 @@ namespace Fp34
                 }
                 MessageBox.Show("Чтение закончено!", "Чтение", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
             }
-            catch {
-            }
+            catch (Exception er) { System.Windows.Forms.MessageBox.Show(er.Message); }
                 //запись в файл считанных 
                 try
                 {
