@@ -1037,7 +1037,6 @@ namespace Fp34
                         // value. Example: "16A0C00FA" gives type "16", connect "A", byte 0x0C and
                         // value 0x00FA = 250, which dig turns into 25.0.
                         temp = param[13];
-                        string types = temp.Substring(0, 2);
                         temp = param[13];
                         temp = temp.Replace("\0", "");
                         // Slot 1 checks only for emptiness; the other slots require at least 9
@@ -1045,6 +1044,7 @@ namespace Fp34
                         // slots of this record are skipped.
                         if (temp != "")
                         {
+                            string types = temp.Substring(0, 2);
                             byte[] buft;
                             string tempValue = temp.Substring(5, 4);
                             buft = GetHexFromChar(tempValue);
@@ -1070,12 +1070,12 @@ namespace Fp34
                     if (param.Length - 1 > 14)
                     {
                         temp = param[14];
-                        string types = temp.Substring(0, 2);
                         temp = param[14];
                         temp = temp.Replace("\0", "");
 
                         if (temp.Length >= 9)
                         {
+                            string types = temp.Substring(0, 2);
 
                             byte[] buft;
                             string tempValue = temp.Substring(5, 4);
@@ -1098,12 +1098,12 @@ namespace Fp34
                     if (param.Length - 1 > 15)
                     {
                         temp = param[15];
-                        string types = temp.Substring(0, 2);
                         temp = param[15];
                         temp = temp.Replace("\0", "");
 
                         if (temp.Length >= 9)
                         {
+                            string types = temp.Substring(0, 2);
                             temp = param[15];
                             byte[] buft;
                             string tempValue = temp.Substring(5, 4);
@@ -1125,12 +1125,12 @@ namespace Fp34
                     if (param.Length - 1 > 16)
                     {
                         temp = param[16];
-                        string types = temp.Substring(0, 2);
                         temp = param[16];
                         temp = temp.Replace("\0", "");
 
                         if (temp.Length >= 9)
                         {
+                            string types = temp.Substring(0, 2);
 
                             byte[] buft;
                             string tempValue = temp.Substring(5, 4);
@@ -1151,12 +1151,12 @@ namespace Fp34
                     if (param.Length - 1 > 17)
                     {
                         temp = param[17];
-                        string types = temp.Substring(0, 2);
                         temp = param[17];
                         temp = temp.Replace("\0", "");
 
                         if (temp.Length >= 9)
                         {
+                            string types = temp.Substring(0, 2);
                             byte[] buft;
                             string tempValue = temp.Substring(5, 4);
                             buft = GetHexFromChar(tempValue);
@@ -1176,12 +1176,12 @@ namespace Fp34
                     if (param.Length - 1 > 18)
                     {
                         temp = param[18];
-                        string types = temp.Substring(0, 2);
                         temp = param[18];
                         temp = temp.Replace("\0", "");
 
                         if (temp.Length >= 9)
                         {
+                            string types = temp.Substring(0, 2);
                             byte[] buft;
                             string tempValue = temp.Substring(5, 4);
                             buft = GetHexFromChar(tempValue);
@@ -1201,12 +1201,12 @@ namespace Fp34
                     if (param.Length - 1 > 19)
                     {
                         temp = param[19];
-                        string types = temp.Substring(0, 2);
                         temp = param[19];
                         temp = temp.Replace("\0", "");
 
                         if (temp.Length >= 9)
                         {
+                            string types = temp.Substring(0, 2);
                             byte[] buft;
                             string tempValue = temp.Substring(5, 4);
                             buft = GetHexFromChar(tempValue);
@@ -1226,12 +1226,12 @@ namespace Fp34
                     if (param.Length - 1 > 20)
                     {
                         temp = param[20];
-                        string types = temp.Substring(0, 2);
                         temp = param[20];
                         temp = temp.Replace("\0", "");
 
                         if (temp.Length >= 9)
                         {
+                            string types = temp.Substring(0, 2);
                             byte[] buft;
                             string tempValue = temp.Substring(5, 4);
                             buft = GetHexFromChar(tempValue);
@@ -1252,12 +1252,12 @@ namespace Fp34
                     if (param.Length - 1 > 21)
                     {
                         temp = param[21];
-                        string types = temp.Substring(0, 2);
                         temp = param[21];
                         temp = temp.Replace("\0", "");
 
                         if (temp.Length >= 9)
                         {
+                            string types = temp.Substring(0, 2);
                             byte[] buft;
                             string tempValue = temp.Substring(5, 4);
                             buft = GetHexFromChar(tempValue);
@@ -1277,12 +1277,12 @@ namespace Fp34
                     if (param.Length - 1 > 22)
                     {
                         temp = param[22];
-                        string types = temp.Substring(0, 2);
                         temp = param[22];
                         temp = temp.Replace("\0", "");
 
                         if (temp.Length >= 9)
                         {
+                            string types = temp.Substring(0, 2);
                             byte[] buft;
                             string tempValue = temp.Substring(5, 4);
                             buft = GetHexFromChar(tempValue);

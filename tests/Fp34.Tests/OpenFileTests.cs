@@ -58,10 +58,12 @@ namespace Fp34.Tests
                 Assert.Equal(new[] { expected }, pribor.ValueSensor1);
         }
 
-        [Fact]
-        public void ShortSlotIsSkippedAndTheNextStillRead()
+        [Theory]
+        [InlineData("0B101")]
+        [InlineData("")]
+        public void ShortSlotIsSkippedAndTheNextStillRead(string slot)
         {
-            using (var pribor = Parse("0B1010064", "0B101", "171000005"))
+            using (var pribor = Parse("0B1010064", slot, "171000005"))
             {
                 Assert.Equal(new[] { "0B" }, pribor.TypeSensor1);
                 Assert.Empty(pribor.TypeSensor2);
