@@ -1000,7 +1000,7 @@ namespace Fp34
                 {
                     ZAbyte = ZAbyte + "ОШИБОК связи не обнаружено\n";
                 }
-                if ((GetBit(ByteSensor, 5)))
+                if ((GetBit(ByteSensor, 2)))
                 {
                     ZAbyte = ZAbyte + "ОШИБКА настройки\n";
                 }

@@ -657,7 +657,7 @@ namespace Fp34
                     str += "ОШИБКА связи с оптическим датчиком" + "\n";
                 }
                 else { str += "ОШИБОК связи не обнаружено" + "\n"; }
-                if (GetBit(ByteSensor, 5))
+                if (GetBit(ByteSensor, 2))
                 {
                     str += "ОШИБКА настройки" + "\n";
                 }

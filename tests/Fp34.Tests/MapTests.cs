@@ -112,7 +112,7 @@ namespace Fp34.Tests
         public void CellClickCentresTheMapAndExplainsTheSensor()
         {
             List<string> boxes;
-            using (var form = Build(new[] { Record(0, "5530.0000", "03730.0000", 0x01), Record(1, "5531.5000", "03731.5000", 0x41) }, out boxes))
+            using (var form = Build(new[] { Record(0, "5530.0000", "03730.0000", 0x01), Record(1, "5531.5000", "03731.5000", 0x41), Record(2, "5532.0000", "03732.0000", 0x21) }, out boxes))
             {
                 var map = Ui.Get<GMapControl>(form, "gMapControl1");
                 Assert.Empty(Ui.Run(() => Ui.Call(form, "tblSensor_CellClick", form, new DataGridViewCellEventArgs(4, -1))));
@@ -125,6 +125,10 @@ namespace Fp34.Tests
                 Assert.Equal(map.Position, highlight.Position);
                 Assert.Equal(1, highlight.Tag);
                 Assert.Equal("Indik", Icon(highlight));
+
+                // Bit 5 is threshold 2; a setting error is bit 2.
+                Assert.Equal(new[] { "Описание датчика: Сенсор ВКЛЮЧЕН\nОШИБОК связи не обнаружено\nОшибок настройки не обнаружено\nСенсор в норме\nПревышен порог 2\n" },
+                    Ui.Run(() => Ui.Call(form, "tblSensor_CellClick", form, new DataGridViewCellEventArgs(4, 2))));
             }
         }
 
@@ -136,7 +140,7 @@ namespace Fp34.Tests
             {
                 Record(0, "5530.0000", "03730.0000", 0x01),
                 Record(1, "5531.0000", "03731.0000", 0x01),
-                Record(2, "5530.0000", "03730.0000", 0x41, 0x20),
+                Record(2, "5530.0000", "03730.0000", 0x61, 0x20),
             }, out boxes))
             {
                 var map = Ui.Get<GMapControl>(form, "gMapControl1");
@@ -149,7 +153,11 @@ namespace Fp34.Tests
                     shown.Add(table.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => string.Join("|",
                         r.Cells.Cast<DataGridViewCell>().Where(c => c.OwningColumn.Visible).Select(c => c.Value + " " + c.Style.BackColor.Name))).ToArray());
                     shown.Add(new[] { table.Columns[2].HeaderText, table.Columns[3].HeaderText });
-                    shown.Add(Ui.Run(() => Ui.Call(f, "tblInfo_CellClick", f, new DataGridViewCellEventArgs(3, 1))).ToArray());
+                    shown.Add(Ui.Run(() =>
+                    {
+                        Ui.Call(f, "tblInfo_CellClick", f, new DataGridViewCellEventArgs(3, 1));
+                        Ui.Call(f, "tblInfo_CellClick", f, new DataGridViewCellEventArgs(2, 1));
+                    }).ToArray());
                     Ui.Click(f, "btnClose_Click");
                 };
                 foreach (int row in new[] { 0, 1 })
@@ -161,7 +169,8 @@ namespace Fp34.Tests
 
                 Assert.Equal(new[] { "1 0|12/10/2026 9:00:00 AM 0|1 0|5 0", "2 0|12/10/2026 9:02:00 AM 0|1 Red|5 Yellow" }, shown[0]);
                 Assert.Equal(new[] { "Метан, об.д. %", "Окись углерода, мг м3" }, shown[1]);
-                Assert.Equal(new[] { "Описание датчика: Температура в норме\nОшибок настройки не обнаружено\nПревышение порога 2\n" }, shown[2]);
+                Assert.Equal(new[] { "Описание датчика: Температура в норме\nОшибок настройки не обнаружено\nПревышение порога 2\n",
+                    "Описание датчика: Сенсор ВКЛЮЧЕН\nОШИБОК связи не обнаружено\nОшибок настройки не обнаружено\nСенсор в норме\nПревышен порог 2\nПревышен порог 3\n" }, shown[2]);
                 Assert.Equal(new[] { "1 0|12/10/2026 9:01:00 AM 0|1 0|5 0" }, shown[3]);
             }
         }
