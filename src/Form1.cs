@@ -497,7 +497,7 @@ namespace Fp34
                             }
 
                             // Раскраска
-                            if (oldlon != frPribor.longitude[i] && oldlat != (frPribor.latitude[i]))
+                            if (oldlon != frPribor.longitude[i] || oldlat != (frPribor.latitude[i]))
                             {
                                 marker = false;
                                 // Icon priority is red, then yellow, then orchid (blue icon), then
