@@ -243,7 +243,7 @@ namespace Fp34
                 countCloseport = 0;
                 // Polls about every 10 ms, giving up after 200 polls, about 2 s. countCloseport is
                 // reset before each request's wait, so earlier polls do not count toward this limit.
-                while (numBytesAvailable < 1)
+                while (numBytesAvailable < numBytesToRead)
                 {
                     ftStatus = myFtdiDevice.GetRxBytesAvailable(ref numBytesAvailable);
                     System.Threading.Thread.Sleep(10);
@@ -293,7 +293,7 @@ namespace Fp34
                 //ожидания ответа от прибора
                 numBytesAvailable = 0;
                 countCloseport = 0;
-                while (numBytesAvailable < 1)
+                while (numBytesAvailable < numBytesToRead)
                 {
                     ftStatus = myFtdiDevice.GetRxBytesAvailable(ref numBytesAvailable);
                     System.Threading.Thread.Sleep(10);
@@ -342,7 +342,7 @@ namespace Fp34
                 //ожидания ответа от прибора
                 numBytesAvailable = 0;
                 countCloseport = 0;
-                while (numBytesAvailable < 1)
+                while (numBytesAvailable < numBytesToRead)
                 {
                     ftStatus = myFtdiDevice.GetRxBytesAvailable(ref numBytesAvailable);
                     System.Threading.Thread.Sleep(10);
@@ -464,7 +464,7 @@ namespace Fp34
             //ожидания ответа от прибора
             numBytesAvailable = 0;
             countCloseport = 0;
-            while (numBytesAvailable < 1)
+            while (numBytesAvailable < numBytesToRead)
             {
                 ftStatus = myFtdiDevice.GetRxBytesAvailable(ref numBytesAvailable);
                 System.Threading.Thread.Sleep(10);
@@ -504,7 +504,7 @@ namespace Fp34
             //ожидания ответа от прибора
             numBytesAvailable = 0;
             countCloseport = 0;
-            while (numBytesAvailable < 1)
+            while (numBytesAvailable < numBytesToRead)
             {
                 ftStatus = myFtdiDevice.GetRxBytesAvailable(ref numBytesAvailable);
                 System.Threading.Thread.Sleep(10);
