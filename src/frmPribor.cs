@@ -1013,9 +1013,7 @@ namespace Fp34
                     // Field 2 is hhmmss, field 3 is the day, field 4 the month and field 5 the
                     // year. A date that does not convert is silently skipped for this record.
                     second = Convert.ToInt32(temp.Substring(4, 2));
-                    temp = param[2];
                     minute = Convert.ToInt32(temp.Substring(2, 2));
-                    temp = param[2];
                     hour = Convert.ToInt32(temp.Substring(0, 2));
                     day = Convert.ToInt32(param[3]);
                     month = Convert.ToInt32(param[4]);
@@ -1037,7 +1035,6 @@ namespace Fp34
                         // value. Example: "16A0C00FA" gives type "16", connect "A", byte 0x0C and
                         // value 0x00FA = 250, which dig turns into 25.0.
                         temp = param[13];
-                        temp = param[13];
                         temp = temp.Replace("\0", "");
                         // Slot 1 checks only for emptiness; the other slots require at least 9
                         // chars. A short field throws into the shared catch, and the remaining
@@ -1058,18 +1055,13 @@ namespace Fp34
 
                             temp = param[13];
                             TypeSensor1.Add(temp.Substring(0, 2));
-                            temp = param[13];
 
                             ConnectSensor1.Add(temp.Substring(2, 1));
-                            temp = param[13];
-                            temp = param[13];
-                            string temp1 = temp.Substring(3, 2);
-                            ByteSensor1.Add(Convert.ToByte(temp1, 16));
+                            ByteSensor1.Add(Convert.ToByte(temp.Substring(3, 2), 16));
                         }
                     }
                     if (param.Length - 1 > 14)
                     {
-                        temp = param[14];
                         temp = param[14];
                         temp = temp.Replace("\0", "");
 
@@ -1087,17 +1079,12 @@ namespace Fp34
                             ValueSensor2.Add(rez);
                             temp = param[14];
                             TypeSensor2.Add(types);
-                            temp = param[14];
                             ConnectSensor2.Add(temp.Substring(2, 1));
-                            temp = param[14];
-                            temp = param[14];
-                            string temp1 = temp.Substring(3, 2);
-                            ByteSensor2.Add(Convert.ToByte(temp1, 16));
+                            ByteSensor2.Add(Convert.ToByte(temp.Substring(3, 2), 16));
                         }
                     }
                     if (param.Length - 1 > 15)
                     {
-                        temp = param[15];
                         temp = param[15];
                         temp = temp.Replace("\0", "");
 
@@ -1113,18 +1100,14 @@ namespace Fp34
                             double rez = dig(types, value);
                             if (rez < 0) rez = 0;
                             ValueSensor3.Add(rez);
-                            temp = param[15];
                             ByteSensor3.Add(Convert.ToByte(temp.Substring(3, 2), 16));
 
-                            temp = param[15];
                             TypeSensor3.Add(types);
-                            temp = param[15];
                             ConnectSensor3.Add(temp.Substring(2, 1));
                         }
                     }
                     if (param.Length - 1 > 16)
                     {
-                        temp = param[16];
                         temp = param[16];
                         temp = temp.Replace("\0", "");
 
@@ -1142,15 +1125,12 @@ namespace Fp34
                             ValueSensor4.Add(rez);
                             temp = param[16];
                             TypeSensor4.Add(types);
-                            temp = param[16];
                             ConnectSensor4.Add(temp.Substring(2, 1));
-                            temp = param[16];
                             ByteSensor4.Add(Convert.ToByte(temp.Substring(3, 2), 16));
                         }
                     }
                     if (param.Length - 1 > 17)
                     {
-                        temp = param[17];
                         temp = param[17];
                         temp = temp.Replace("\0", "");
 
@@ -1167,15 +1147,12 @@ namespace Fp34
                             ValueSensor5.Add(rez);
                             temp = param[17];
                             TypeSensor5.Add(types);
-                            temp = param[17];
                             ConnectSensor5.Add(temp.Substring(2, 1));
-                            temp = param[17];
                             ByteSensor5.Add(Convert.ToByte(temp.Substring(3, 2), 16));
                         }
                     }
                     if (param.Length - 1 > 18)
                     {
-                        temp = param[18];
                         temp = param[18];
                         temp = temp.Replace("\0", "");
 
@@ -1192,15 +1169,12 @@ namespace Fp34
                             ValueSensor6.Add(rez);
                             temp = param[18];
                             TypeSensor6.Add(types);
-                            temp = param[18];
                             ConnectSensor6.Add(temp.Substring(2, 1));
-                            temp = param[18];
                             ByteSensor6.Add(Convert.ToByte(temp.Substring(3, 2), 16));
                         }
                     }
                     if (param.Length - 1 > 19)
                     {
-                        temp = param[19];
                         temp = param[19];
                         temp = temp.Replace("\0", "");
 
@@ -1217,15 +1191,12 @@ namespace Fp34
                             ValueSensor7.Add(rez);
                             temp = param[19];
                             TypeSensor7.Add(types);
-                            temp = param[19];
                             ConnectSensor7.Add(temp.Substring(2, 1));
-                            temp = param[19];
                             ByteSensor7.Add(Convert.ToByte(temp.Substring(3, 2), 16));
                         }
                     }
                     if (param.Length - 1 > 20)
                     {
-                        temp = param[20];
                         temp = param[20];
                         temp = temp.Replace("\0", "");
 
@@ -1242,16 +1213,13 @@ namespace Fp34
                             ValueSensor8.Add(rez);
                             temp = param[20];
                             TypeSensor8.Add(types);
-                            temp = param[20];
                             ConnectSensor8.Add(temp.Substring(2, 1));
-                            temp = param[20];
                             ByteSensor8.Add(Convert.ToByte(temp.Substring(3, 2), 16));
                         }
                     }
 
                     if (param.Length - 1 > 21)
                     {
-                        temp = param[21];
                         temp = param[21];
                         temp = temp.Replace("\0", "");
 
@@ -1268,15 +1236,12 @@ namespace Fp34
                             ValueSensor9.Add(rez);
                             temp = param[21];
                             TypeSensor9.Add(types);
-                            temp = param[21];
                             ConnectSensor9.Add(temp.Substring(2, 1));
-                            temp = param[21];
                             ByteSensor9.Add(Convert.ToByte(temp.Substring(3, 2), 16));
                         }
                     }
                     if (param.Length - 1 > 22)
                     {
-                        temp = param[22];
                         temp = param[22];
                         temp = temp.Replace("\0", "");
 
@@ -1293,9 +1258,7 @@ namespace Fp34
                             ValueSensor10.Add(rez);
                             temp = param[22];
                             TypeSensor10.Add(types);
-                            temp = param[22];
                             ConnectSensor10.Add(temp.Substring(2, 1));
-                            temp = param[22];
                             ByteSensor10.Add(Convert.ToByte(temp.Substring(3, 2), 16));
                         }
                     }
