@@ -309,7 +309,6 @@ namespace Fp34
                 }
                 System.Threading.Thread.Sleep(100);
                 //забираем ответ
-                dataRead = new byte[numBytesAvailable];
                 numBytesRead = 0;
                 dataRead = new byte[numBytesAvailable];
                 ftStatus = myFtdiDevice.Read(dataRead, numBytesAvailable, ref numBytesRead);
@@ -388,7 +387,6 @@ namespace Fp34
             NumBytesWriten = 0;
             countDay = 0;
             data.Clear();
-            Formatdata.Clear();
             Formatdata.Clear();
 
             latitude.Clear();
@@ -541,7 +539,7 @@ namespace Fp34
         /// </summary>
         private int ret(byte a1, byte a2, byte a3, byte a4)
         {
-            return (int)((a1 << 24) + (a2 << 16) + (a3 << 8) + (a4 << 0));
+            return (a1 << 24) + (a2 << 16) + (a3 << 8) + (a4 << 0);
         }
         /// <summary>
         /// Big-endian 3 bytes to int, 0 to 0xFFFFFF. Example: 01 02 00 gives 0x010200 = 66048.
@@ -587,7 +585,6 @@ namespace Fp34
             NumBytesWriten = 0;
             countDay = 0;
             data.Clear();
-            Formatdata.Clear();
             Formatdata.Clear();
             latitude.Clear();
             longitude.Clear();
@@ -759,7 +756,7 @@ namespace Fp34
                     //задержка на каждый запрос
 
                     if (speedread > 1)
-                        System.Threading.Thread.Sleep((int)speedread * tterm);
+                        System.Threading.Thread.Sleep(speedread * tterm);
 
 
                     //ожидания ответа от прибора
@@ -866,7 +863,6 @@ namespace Fp34
                             // being parsed.
                             System.Windows.Forms.Application.DoEvents();
                             string a = buff.Substring(pos_start, len);
-                            Buff = new byte[a.Length];
                             Buff = Encoding.UTF8.GetBytes(a);
                             data.Add(Buff);
                             
