@@ -28,7 +28,7 @@ namespace Fp34
         byte[] FullSize = new byte[3];
         /// <summary>
         /// Holds the 3 address bytes big-endian from the device reply. readAdres later reuses it
-        /// for the little-endian bytes from ret3(int).
+        /// for the little-endian bytes from Int24ToBytes.
         /// </summary>
         byte[] Adress = new byte[3];
         int adr = 0;
@@ -266,7 +266,7 @@ namespace Fp34
 
                 // Device time is a big-endian 32-bit count of seconds since 01/01/2010 00:00:00.
                 // Example: bytes 00 00 0E 10 = 3600 s, shown as 01/01/2010 01:00:00.
-                int timeC = ret(dataRead[3], dataRead[4], dataRead[5], dataRead[6]);
+                int timeC = BytesToInt32(dataRead[3], dataRead[4], dataRead[5], dataRead[6]);
                 string dates;
                 DateTime dt = new DateTime(2010, 1, 1, 0, 0, 0, 0);
                 dt = dt.AddSeconds(timeC);
@@ -320,7 +320,7 @@ namespace Fp34
                 FullSize[2] = dataRead[6];
 
                 //****************************************************************************************************************************
-                label2.Text = "Размер журнала: 0x" +  ret2(dataRead[4], dataRead[5], dataRead[6]).ToString("X");
+                label2.Text = "Размер журнала: 0x" +  BytesToInt24(dataRead[4], dataRead[5], dataRead[6]).ToString("X");
                 System.Threading.Thread.Sleep(100);
                 NumBytesWriten = 0;
                 //запрашиваем адрес, на котором остановилась запись
@@ -366,7 +366,7 @@ namespace Fp34
                 Adress[2] = dataRead[6];
                 // adr is the byte position where the logger stopped writing. readAdres starts from
                 // it, so a device must be selected before reading the journal.
-                adr = ret2(Adress[0], Adress[1], Adress[2]);
+                adr = BytesToInt24(Adress[0], Adress[1], Adress[2]);
                 //****************************************************************************************************************************
                 label3.Text = "Текущий адрес журнала: 0x" + adr.ToString("X");
                 // Each journal record takes 256 bytes of memory. Example: address 0x1A00 = 6656
@@ -537,25 +537,25 @@ namespace Fp34
         /// <summary>
         /// Big-endian 4 bytes to int. A first byte of 0x80 or more gives a negative value.
         /// </summary>
-        private int ret(byte a1, byte a2, byte a3, byte a4)
+        private int BytesToInt32(byte a1, byte a2, byte a3, byte a4)
         {
             return (a1 << 24) + (a2 << 16) + (a3 << 8) + (a4 << 0);
         }
         /// <summary>
         /// Big-endian 3 bytes to int, 0 to 0xFFFFFF. Example: 01 02 00 gives 0x010200 = 66048.
         /// </summary>
-        private int ret2(byte a1, byte a2, byte a3)
+        private int BytesToInt24(byte a1, byte a2, byte a3)
         {
             return  (a1 << 16) + (a2 << 8) + (a3 << 0);
         }
-        private int ret3(byte a1, byte a2)
+        private int BytesToUInt16(byte a1, byte a2)
         {
             return (a1 << 8) + (a2 << 0);
         }
         /// <summary>
         /// Big-endian 2 bytes as signed 16-bit. Example: FF 38 gives -200.
         /// </summary>
-        private short ret4(byte a1, byte a2)
+        private short BytesToInt16(byte a1, byte a2)
         {
             return unchecked((short)((a1 << 8) + (a2 << 0)));
         }
@@ -564,7 +564,7 @@ namespace Fp34
         /// dropped. Example: 0x012300 gives {0x00, 0x23, 0x01}. Callers put b[2] first to send the
         /// address big-endian.
         /// </summary>
-        private byte[] ret3(int a){
+        private byte[] Int24ToBytes(int a){
             byte[] b = new byte[3];
 
             b[0] = (byte)(a >> 0);
@@ -700,7 +700,7 @@ namespace Fp34
             int count = 0;
             byte[] Buff;
             byte speedread = 0;
-            int tterm = 0;
+            int pageTimeout = 0;
             DirectoryInfo dirInfo = new DirectoryInfo(PapkaName);
             if (!dirInfo.Exists)
             {
@@ -711,7 +711,7 @@ namespace Fp34
             
             // Per-page delay in ms, from numTimeout (minimum 12, default 14). With the default 100
             // pages, a request waits 100 * 14 = 1400 ms before polling.
-            tterm = Convert.ToInt16(numTimeout.Value);
+            pageTimeout = Convert.ToInt16(numTimeout.Value);
             bool last = false;
            
             // Reads the journal backwards, from the write position down to 0, in blocks of
@@ -737,7 +737,7 @@ namespace Fp34
                         last = true;
                     }
                     //параметр какой адрес читать со смещением на разряд
-                    Adress = ret3(adrr);
+                    Adress = Int24ToBytes(adrr);
                     NumBytesWriten = 0;
                     byte[] send = new byte[8];
 
@@ -756,7 +756,7 @@ namespace Fp34
                     //задержка на каждый запрос
 
                     if (speedread > 1)
-                        System.Threading.Thread.Sleep(speedread * tterm);
+                        System.Threading.Thread.Sleep(speedread * pageTimeout);
 
 
                     //ожидания ответа от прибора
@@ -801,8 +801,8 @@ namespace Fp34
 
                             ftStatus = myFtdiDevice.Write(send, 8, ref NumBytesWriten);
                             // A retry is sent every 100 polls of at least 50 ms, so about 5 s pass
-                            // between retries, plus speedread * tterm ms.
-                            System.Threading.Thread.Sleep(speedread * tterm);
+                            // between retries, plus speedread * pageTimeout ms.
+                            System.Threading.Thread.Sleep(speedread * pageTimeout);
 
                         }
 
@@ -978,20 +978,20 @@ namespace Fp34
                
                   {
                    
-                      Double doub = Convert.ToDouble(param[6], System.Globalization.NumberFormatInfo.InvariantInfo);
+                      Double nmea = Convert.ToDouble(param[6], System.Globalization.NumberFormatInfo.InvariantInfo);
                       // Converts NMEA-style ddmm.mmmm into decimal degrees. Example: 5530.5000
                       // gives 55 + 30.5 / 60 = 55.508333. Longitude uses the same formula on
                       // dddmm.mmmm, so 03730.0000 gives 37.5.
-                      Double ttt = Math.Truncate(doub / 100);
+                      Double degrees = Math.Truncate(nmea / 100);
                       //вычисление
-                      Double result = ttt + ((doub - 100 * ttt) / 60);
+                      Double result = degrees + ((nmea - 100 * degrees) / 60);
                       latitude.Add(result);
 
                       //долгота
-                      doub = Convert.ToDouble(param[8], System.Globalization.NumberFormatInfo.InvariantInfo);
-                      ttt = Math.Truncate(doub / 100);
+                      nmea = Convert.ToDouble(param[8], System.Globalization.NumberFormatInfo.InvariantInfo);
+                      degrees = Math.Truncate(nmea / 100);
                       //вычисление
-                      result = ttt + ((doub - 100 * ttt) / 60);
+                      result = degrees + ((nmea - 100 * degrees) / 60);
                       longitude.Add(result);
                   }
                   catch { }
@@ -1042,7 +1042,7 @@ namespace Fp34
                             string tempValue = temp.Substring(5, 4);
                             buft = GetHexFromChar(tempValue);
                             //основное значение
-                            short value = ret4(buft[0], buft[1]);
+                            short value = BytesToInt16(buft[0], buft[1]);
                             double rez = dig(types, value);
                             // Negative results are stored as 0.
                             if (rez < 0) rez = 0;
@@ -1069,7 +1069,7 @@ namespace Fp34
                             string tempValue = temp.Substring(5, 4);
                             buft = GetHexFromChar(tempValue);
                             //основное значение
-                            short value = ret4(buft[0], buft[1]);
+                            short value = BytesToInt16(buft[0], buft[1]);
                             double rez = dig(types, value);
                             if (rez < 0) rez = 0;
                             ValueSensor2.Add(rez);
@@ -1092,7 +1092,7 @@ namespace Fp34
                             string tempValue = temp.Substring(5, 4);
                             buft = GetHexFromChar(tempValue);
                             //основное значение
-                            short value = ret4(buft[0], buft[1]);
+                            short value = BytesToInt16(buft[0], buft[1]);
                             double rez = dig(types, value);
                             if (rez < 0) rez = 0;
                             ValueSensor3.Add(rez);
@@ -1115,7 +1115,7 @@ namespace Fp34
                             string tempValue = temp.Substring(5, 4);
                             buft = GetHexFromChar(tempValue);
                             //основное значение
-                            short value = ret4(buft[0], buft[1]);
+                            short value = BytesToInt16(buft[0], buft[1]);
                             double rez = dig(types, value);
                             if (rez < 0) rez = 0;
                             ValueSensor4.Add(rez);
@@ -1137,7 +1137,7 @@ namespace Fp34
                             string tempValue = temp.Substring(5, 4);
                             buft = GetHexFromChar(tempValue);
                             //основное значение
-                            short value = ret4(buft[0], buft[1]);
+                            short value = BytesToInt16(buft[0], buft[1]);
                             double rez = dig(types, value);
                             if (rez < 0) rez = 0;
                             ValueSensor5.Add(rez);
@@ -1159,7 +1159,7 @@ namespace Fp34
                             string tempValue = temp.Substring(5, 4);
                             buft = GetHexFromChar(tempValue);
                             //основное значение
-                            short value = ret4(buft[0], buft[1]);
+                            short value = BytesToInt16(buft[0], buft[1]);
                             double rez = dig(types, value);
                             if (rez < 0) rez = 0;
                             ValueSensor6.Add(rez);
@@ -1181,7 +1181,7 @@ namespace Fp34
                             string tempValue = temp.Substring(5, 4);
                             buft = GetHexFromChar(tempValue);
                             //основное значение
-                            short value = ret4(buft[0], buft[1]);
+                            short value = BytesToInt16(buft[0], buft[1]);
                             double rez = dig(types, value);
                             if (rez < 0) rez = 0;
                             ValueSensor7.Add(rez);
@@ -1203,7 +1203,7 @@ namespace Fp34
                             string tempValue = temp.Substring(5, 4);
                             buft = GetHexFromChar(tempValue);
                             //основное значение
-                            short value = ret4(buft[0], buft[1]);
+                            short value = BytesToInt16(buft[0], buft[1]);
                             double rez = dig(types, value);
                             if (rez < 0) rez = 0;
                             ValueSensor8.Add(rez);
@@ -1226,7 +1226,7 @@ namespace Fp34
                             string tempValue = temp.Substring(5, 4);
                             buft = GetHexFromChar(tempValue);
                             //основное значение
-                            short value = ret4(buft[0], buft[1]);
+                            short value = BytesToInt16(buft[0], buft[1]);
                             double rez = dig(types, value);
                             if (rez < 0) rez = 0;
                             ValueSensor9.Add(rez);
@@ -1248,7 +1248,7 @@ namespace Fp34
                             string tempValue = temp.Substring(5, 4);
                             buft = GetHexFromChar(tempValue);
                             //основное значение
-                            short value = ret4(buft[0], buft[1]);
+                            short value = BytesToInt16(buft[0], buft[1]);
                             double rez = dig(types, value);
                             if (rez < 0) rez = 0;
                             ValueSensor10.Add(rez);
