@@ -98,7 +98,7 @@ namespace Fp34
 
                 gMapControl1.CanDragMap = true;
                 gMapControl1.DragButton = MouseButtons.Left;
-                // These values override the designer's settings: grey-scale off and zoom 2-18.
+                // These values override the designer's settings: grey-scale on and zoom 1-21.
                 gMapControl1.GrayScaleMode = true;
                 gMapControl1.MarkersEnabled = true;
                 gMapControl1.NegativeMode = false;
@@ -486,14 +486,14 @@ namespace Fp34
                             // ColN is the highest sensor number whose type list has entries, so
                             // the scan covers cells 4 to ColN + 3 even when a lower-numbered
                             // sensor has no data.
-                            Color[] Colorss = new Color[ColN];
+                            Color[] cellColors = new Color[ColN];
                             for (int j = 0; j <= ColN - 1; j++)
                             {
                                 // Cells left at the default colour have Style.BackColor equal to
                                 // Color.Empty, so only red, grey, yellow and orchid set above
                                 // count here. Grey does not affect the marker choice, and a row
                                 // whose cells are only grey gets a green icon.
-                                Colorss[j] = tblSensor.Rows[i].Cells[j + 4].Style.BackColor;
+                                cellColors[j] = tblSensor.Rows[i].Cells[j + 4].Style.BackColor;
                             }
 
                             // Раскраска
@@ -502,19 +502,19 @@ namespace Fp34
                                 marker = false;
                                 // Icon priority is red, then yellow, then orchid (blue icon), then
                                 // green.
-                                if (Colorss.Contains(Color.Red))
+                                if (cellColors.Contains(Color.Red))
                                 {
                                     MarkerB = Environment.CurrentDirectory + RedM;
                                     oldlon = frPribor.longitude[i];
                                     oldlat = frPribor.latitude[i];
                                 }
-                                else if (Colorss.Contains(Color.Yellow))
+                                else if (cellColors.Contains(Color.Yellow))
                                 {
                                     MarkerB = Environment.CurrentDirectory + YellowM;
                                     oldlon = frPribor.longitude[i];
                                     oldlat = frPribor.latitude[i];
                                 }
-                                else if (Colorss.Contains(Color.MediumOrchid))
+                                else if (cellColors.Contains(Color.MediumOrchid))
                                 {
                                     MarkerB = Environment.CurrentDirectory + BlueM;
                                     oldlon = frPribor.longitude[i];
@@ -532,16 +532,16 @@ namespace Fp34
                                 // until a new position resets marker.
                                 if (!marker)
                                 {
-                                    if (Colorss.Contains(Color.Red))
+                                    if (cellColors.Contains(Color.Red))
                                     {
                                         MarkerB = Environment.CurrentDirectory + RedM;
                                         marker = true;
                                     }
-                                    else if (Colorss.Contains(Color.Yellow))
+                                    else if (cellColors.Contains(Color.Yellow))
                                     {
                                         MarkerB = Environment.CurrentDirectory + YellowM;
                                     }
-                                    else if (Colorss.Contains(Color.MediumOrchid))
+                                    else if (cellColors.Contains(Color.MediumOrchid))
                                     {
                                         MarkerB = Environment.CurrentDirectory + BlueM;
                                     }
@@ -980,45 +980,45 @@ namespace Fp34
         /// </summary>
         private string ShowMesByteSensor(string Type, byte ByteSensor)
         {
-            string ZAbyte = "";
+            string message = "";
             // Gas group lines follow the order of the checks below, not bit order.
             if (Type == "0B" || Type == "0D" || Type == "1C")
             {
                 if ((GetBit(ByteSensor, 0) == false))
                 {
-                    ZAbyte = ZAbyte + "Сенсор ВЫКЛЮЧЕН\n";
+                    message = message + "Сенсор ВЫКЛЮЧЕН\n";
                 }
                 else
                 {
-                    ZAbyte = ZAbyte + "Сенсор ВКЛЮЧЕН\n";
+                    message = message + "Сенсор ВКЛЮЧЕН\n";
                 }
                 if ((GetBit(ByteSensor, 1)))
                 {
-                    ZAbyte = ZAbyte + "ОШИБКА связи с оптическим датчиком\n";
+                    message = message + "ОШИБКА связи с оптическим датчиком\n";
                 }
                 else
                 {
-                    ZAbyte = ZAbyte + "ОШИБОК связи не обнаружено\n";
+                    message = message + "ОШИБОК связи не обнаружено\n";
                 }
                 if ((GetBit(ByteSensor, 2)))
                 {
-                    ZAbyte = ZAbyte + "ОШИБКА настройки\n";
+                    message = message + "ОШИБКА настройки\n";
                 }
                 else
                 {
-                    ZAbyte = ZAbyte + "Ошибок настройки не обнаружено\n";
+                    message = message + "Ошибок настройки не обнаружено\n";
                 }
                 if ((GetBit(ByteSensor, 3)))
                 {
-                    ZAbyte = ZAbyte + "АВАРИЯ сенсора\n";
+                    message = message + "АВАРИЯ сенсора\n";
                 }
                 else
                 {
-                    ZAbyte = ZAbyte + "Сенсор в норме\n";
+                    message = message + "Сенсор в норме\n";
                 }
                 if ((GetBit(ByteSensor, 4)))
                 {
-                    ZAbyte = ZAbyte + "Превышен порог 1\n";
+                    message = message + "Превышен порог 1\n";
                 }
                 else
                 {
@@ -1026,14 +1026,14 @@ namespace Fp34
                 }
                 if ((GetBit(ByteSensor, 5)))
                 {
-                    ZAbyte = ZAbyte + "Превышен порог 2\n";
+                    message = message + "Превышен порог 2\n";
                 }
                 else
                 {
                 }
                 if ((GetBit(ByteSensor, 6)))
                 {
-                    ZAbyte = ZAbyte + "Превышен порог 3\n";
+                    message = message + "Превышен порог 3\n";
                 }
                 else
                 {
@@ -1047,25 +1047,25 @@ namespace Fp34
                 // only when bit 4 is set.
                 if ((GetBit(ByteSensor, 0)))
                 {
-                    ZAbyte = ZAbyte + "Сенсор включен\n";
+                    message = message + "Сенсор включен\n";
 
                 }
                 else
                 {
-                    ZAbyte = ZAbyte + "Сенсор выключен\n";
+                    message = message + "Сенсор выключен\n";
                 }
                 if ((GetBit(ByteSensor, 2)))
                 {
-                    ZAbyte = ZAbyte + "ОШИБКА настройки\n";
+                    message = message + "ОШИБКА настройки\n";
                 }
                 else
                 {
-                    ZAbyte = ZAbyte + "Ошибок настройки не обнаружено\n";
+                    message = message + "Ошибок настройки не обнаружено\n";
                 }
 
                 if ((GetBit(ByteSensor, 4)))
                 {
-                    ZAbyte = ZAbyte + "Превышение диапазона измерений\n";
+                    message = message + "Превышение диапазона измерений\n";
                 }
             }
 
@@ -1077,43 +1077,43 @@ namespace Fp34
                 // Threshold lines appear only for set bits.
                 if ((GetBit(ByteSensor, 0)))
                 {
-                    ZAbyte = ZAbyte + "ОШИБКА термосенсора или выход за диапазон температур\n";
+                    message = message + "ОШИБКА термосенсора или выход за диапазон температур\n";
 
                 }
                 else
                 {
-                    ZAbyte = ZAbyte + "Температура в норме\n";
+                    message = message + "Температура в норме\n";
                 }
                 if ((GetBit(ByteSensor, 2)))
                 {
-                    ZAbyte = ZAbyte + "ОШИБКА настройки\n";
+                    message = message + "ОШИБКА настройки\n";
                 }
                 else
                 {
-                    ZAbyte = ZAbyte + "Ошибок настройки не обнаружено\n";
+                    message = message + "Ошибок настройки не обнаружено\n";
                 }
                 if ((GetBit(ByteSensor, 3)))
                 {
-                    ZAbyte = ZAbyte + "Превышение порога4 (порог превышения диапазона измерения)\n";
+                    message = message + "Превышение порога4 (порог превышения диапазона измерения)\n";
                 }
                 if ((GetBit(ByteSensor, 4)))
                 {
-                    ZAbyte = ZAbyte + "Превышение порога 1\n";
+                    message = message + "Превышение порога 1\n";
                 }
 
                 if ((GetBit(ByteSensor, 5)))
                 {
-                    ZAbyte = ZAbyte + "Превышение порога 2\n";
+                    message = message + "Превышение порога 2\n";
                 }
                 if ((GetBit(ByteSensor, 6)))
                 {
-                    ZAbyte = ZAbyte + "Превышение порога 3\n";
+                    message = message + "Превышение порога 3\n";
                 }
 
 
             }
             ////////////////////////////////////////////////////////
-            return ZAbyte;
+            return message;
         }
 
         protected override void Dispose(bool disposing)
