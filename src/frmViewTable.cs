@@ -162,7 +162,7 @@ namespace Fp34
                         string strname = Sensorname(TypeSensor1[i]);
                         // An unknown type code keeps the header that is already there, either the
                         // designer text or a name set by an earlier record.
-                        if (strname != "") tblInfo.Columns[2].HeaderText = Sensorname(TypeSensor1[i]);
+                        if (strname != "") tblInfo.Columns[2].HeaderText = strname;
                         tblInfo.Columns[2].Visible = true;
                         
                         tblInfo.Rows[J].Cells[2].Value = ValueSensor1[i];
@@ -190,7 +190,7 @@ namespace Fp34
                        if (TypeSensor2.Count > 0)
                     {
                         string strname = Sensorname(TypeSensor2[i]);
-                        if (strname != "") tblInfo.Columns[3].HeaderText = Sensorname(TypeSensor2[i]);
+                        if (strname != "") tblInfo.Columns[3].HeaderText = strname;
                         tblInfo.Columns[3].Visible = true;
 
                         tblInfo.Rows[J].Cells[3].Value = ValueSensor2[i];
@@ -218,7 +218,7 @@ namespace Fp34
                       if (TypeSensor3.Count > 0)
                     {
                         string strname = Sensorname(TypeSensor3[i]);
-                        if (strname != "") tblInfo.Columns[4].HeaderText = Sensorname(TypeSensor3[i]);
+                        if (strname != "") tblInfo.Columns[4].HeaderText = strname;
                         tblInfo.Columns[4].Visible = true;
 
                         tblInfo.Rows[J].Cells[4].Value = ValueSensor3[i];
@@ -245,7 +245,7 @@ namespace Fp34
                        if (TypeSensor4.Count > 0)
                     {
                         string strname = Sensorname(TypeSensor4[i]);
-                        if (strname != "") tblInfo.Columns[5].HeaderText = Sensorname(TypeSensor4[i]);
+                        if (strname != "") tblInfo.Columns[5].HeaderText = strname;
                         tblInfo.Columns[5].Visible = true;
 
                         tblInfo.Rows[J].Cells[5].Value = ValueSensor4[i];
@@ -272,7 +272,7 @@ namespace Fp34
                     if (TypeSensor5.Count > 0)
                     {
                         string strname = Sensorname(TypeSensor5[i]);
-                        if (strname != "") tblInfo.Columns[6].HeaderText = Sensorname(TypeSensor5[i]);
+                        if (strname != "") tblInfo.Columns[6].HeaderText = strname;
                         tblInfo.Columns[6].Visible = true;
 
                         tblInfo.Rows[J].Cells[6].Value = ValueSensor5[i];
@@ -299,7 +299,7 @@ namespace Fp34
                     if (TypeSensor6.Count > 0)
                     {
                         string strname = Sensorname(TypeSensor6[i]);
-                        if (strname != "") tblInfo.Columns[7].HeaderText = Sensorname(TypeSensor6[i]);
+                        if (strname != "") tblInfo.Columns[7].HeaderText = strname;
                         tblInfo.Columns[7].Visible = true;
 
                         tblInfo.Rows[J].Cells[7].Value = ValueSensor6[i];
@@ -326,7 +326,7 @@ namespace Fp34
                     if (TypeSensor7.Count > 0)
                     {
                         string strname = Sensorname(TypeSensor7[i]);
-                        if (strname != "") tblInfo.Columns[8].HeaderText = Sensorname(TypeSensor7[i]);
+                        if (strname != "") tblInfo.Columns[8].HeaderText = strname;
                         tblInfo.Columns[8].Visible = true;
 
                         tblInfo.Rows[J].Cells[8].Value = ValueSensor7[i];
@@ -353,7 +353,7 @@ namespace Fp34
                     if (TypeSensor8.Count > 0)
                     {
                         string strname = Sensorname(TypeSensor8[i]);
-                        if (strname != "") tblInfo.Columns[9].HeaderText = Sensorname(TypeSensor8[i]);
+                        if (strname != "") tblInfo.Columns[9].HeaderText = strname;
                         tblInfo.Columns[9].Visible = true;
 
                         tblInfo.Rows[J].Cells[9].Value = ValueSensor8[i];
@@ -380,7 +380,7 @@ namespace Fp34
                     if (TypeSensor9.Count > 0)
                     {
                         string strname = Sensorname(TypeSensor9[i]);
-                        if (strname != "") tblInfo.Columns[10].HeaderText = Sensorname(TypeSensor9[i]);
+                        if (strname != "") tblInfo.Columns[10].HeaderText = strname;
                         tblInfo.Columns[10].Visible = true;
 
                         tblInfo.Rows[J].Cells[10].Value = ValueSensor9[i];
@@ -407,7 +407,7 @@ namespace Fp34
                     if (TypeSensor10.Count > 0)
                     {
                         string strname = Sensorname(TypeSensor10[i]);
-                        if (strname != "") tblInfo.Columns[11].HeaderText = Sensorname(TypeSensor10[i]);
+                        if (strname != "") tblInfo.Columns[11].HeaderText = strname;
                         tblInfo.Columns[11].Visible = true;
 
                         tblInfo.Rows[J].Cells[11].Value = ValueSensor10[i];
